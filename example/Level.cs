@@ -10,11 +10,13 @@ public class Level
 	
 	public AdsController ads;
 	
+	public AdMobUIManager adMob;
+	
 	public GameObject motorcycle;
 	
-	public GameObject finish;
+	public EndController end;
 	
-	public GameObject checkPoint;
+	public CheckPointController checkPoint;
 	
 	private int frames = 0;
 	
@@ -38,51 +40,33 @@ public class Level
 		motorcycle.tag = "car";
 		motorcycle.AddComponent<MotorGUI>();
 		
-		new GameObject("AdMobUIManager").AddComponent<AdMobUIManager>();
+		adMob = new GameObject("AdMobUIManager").AddComponent<AdMobUIManager>();
 		
-		finish = new GameObject("DT-M_Finish");
-		finish.AddComponent<EndController>();
-		finish.AddComponent<End>();
+		end = new GameObject("DT-M_Finish").AddComponent<EndController>();
+		end.gameObject.AddComponent<End>();
 		
-		checkPoint = new GameObject("DT-M_CheckPoint");
-		CheckPointController checkPointController = checkPoint.AddComponent<CheckPointController>();
-		checkPointController.one = new GameObject("One");
-		checkPointController.two = new GameObject("Two");
-		checkPointController.three = new GameObject("Three");
+		checkPoint = new GameObject("DT-M_CheckPoint").AddComponent<CheckPointController>();
+		checkPoint.one = new GameObject("One");
+		checkPoint.two = new GameObject("Two");
+		checkPoint.three = new GameObject("Three");
 		
 		// The sounds play on awake, as Unity's AudioSource does.
-		finish.AddComponent<AudioSource>().Play();
+		end.gameObject.AddComponent<AudioSource>().Play();
 		new GameObject("HurraySound").AddComponent<AudioSource>().Play();
 		new GameObject("EndSound").AddComponent<AudioSource>().Play();
 		
 		Send("Start");
 	}
 	
-	// One step of the command line: run:SECONDS, checkpoint, finish, retry, next or select.
 	public void Play (string command)
 	{
-		switch (command) {
-		case "checkpoint":
-			Hit(checkPoint, motorcycle);
-			break;
-		case "finish":
-			Hit(finish, motorcycle);
-			break;
-		case "retry":
-			ads.OnRetryButtonClick();
-			break;
-		case "next":
-			ads.OnNextButtonClick();
-			break;
-		case "select":
-			ads.OnSelectButtonClick();
-			break;
-		default:
-			if (!command.StartsWith("run:")) {
-				throw new ArgumentException("unknown step: " + command);
-			}
+		if (command.StartsWith("run:")) {
 			Run(float.Parse(command.Substring(4), CultureInfo.InvariantCulture));
-			break;
+		} else if (command == "checkpoint" || command == "finish") {
+			Hit(command == "finish" ? end.gameObject : checkPoint.gameObject, motorcycle);
+		} else {
+			// A menu button sends its message to ADS, as an NGUI button does.
+			ads.gameObject.SendMessage("On" + char.ToUpper(command[0]) + command.Substring(1) + "ButtonClick");
 		}
 	}
 	

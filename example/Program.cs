@@ -1,4 +1,4 @@
-// Plays a level from the command line: LEVEL STEP..., printing what a player sees after each step.
+// Plays a level from the command line, printing what a player sees after each step.
 using System;
 using UnityEngine;
 
@@ -7,8 +7,8 @@ public class Program
 	public static void Main (string[] args)
 	{
 		if (args.Length == 0) {
-			Console.Error.WriteLine("usage: LEVEL [run:SECONDS|checkpoint|finish|retry|next|select]...");
-			Environment.Exit(2);
+			Console.WriteLine("usage: LEVEL STEP...");
+			return;
 		}
 		Level level = new Level(args[0]);
 		Console.WriteLine("start: " + Show(level));
@@ -20,19 +20,14 @@ public class Program
 	
 	static string Show (Level level)
 	{
-		CheckPointController checkPoint = level.checkPoint.GetComponent<CheckPointController>();
 		string sounds = "";
 		foreach (string name in new[] { "HurraySound", "EndSound", "DT-M_Finish" }) {
-			if (GameObject.Find(name).audio.isPlaying) {
-				sounds += " " + name;
-			}
+			sounds += GameObject.Find(name).audio.isPlaying ? " " + name : "";
 		}
-		return string.Format("time {0} | checkpoints {1} [{2}{3}{4}] | finished {5} | win {6} | lose {7} | banner {8} | joystick {9} | motorcycle {10}, GUI {11} | sounds{12} | scene {13}",
-			level.ads.timeNumber.text, CheckPointController.passPointTimes,
-			checkPoint.one.activeSelf ? "1" : "-", checkPoint.two.activeSelf ? "2" : "-", checkPoint.three.activeSelf ? "3" : "-",
-			level.finish.GetComponent<EndController>().isEnd ? "yes" : "no", level.ads.winMenuTween.played, level.ads.lostMenuTween.played,
-			GameObject.Find("AdMobUIManager").GetComponent<AdMobUIManager>().bannerShown ? "shown" : "hidden",
-			level.ads.moveJoystick.enable ? "on" : "off", level.motorcycle.activeSelf ? "active" : "inactive",
-			level.motorcycle.GetComponent<MotorGUI>().enabled ? "on" : "off", sounds == "" ? " none" : sounds, Application.loadedLevelName);
+		return string.Format("time {0} | checkpoints {1} [{2}{3}{4}] | finished {5} | win {6} | lose {7} | banner shown {8} | joystick enabled {9} | motorcycle active {10}, GUI enabled {11} | playing{12} | scene {13}",
+			level.ads.timeNumber.text, CheckPointController.passPointTimes, level.checkPoint.one.activeSelf ? "1" : "-",
+			level.checkPoint.two.activeSelf ? "2" : "-", level.checkPoint.three.activeSelf ? "3" : "-", level.end.isEnd,
+			level.ads.winMenuTween.played, level.ads.lostMenuTween.played, level.adMob.bannerShown, level.ads.moveJoystick.enable,
+			level.motorcycle.activeSelf, level.motorcycle.GetComponent<MotorGUI>().enabled, sounds, Application.loadedLevelName);
 	}
 }

@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine: only what the level's scripts call, and what a host needs to
-// build a scene, send the engine's messages and resume coroutines. No physics or rendering.
+// Stand-in for the Unity engine: what the scripts call, and what a host needs to build a scene,
+// send the engine's messages and resume coroutines. No physics or rendering.
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
@@ -36,7 +36,7 @@ namespace UnityEngine
 	
 	public class GameObject
 	{
-		// The loaded scene: the host empties it before it builds a level.
+		// The loaded scene; a host empties it to load another.
 		public static List<GameObject> scene = new List<GameObject>();
 		
 		public string name;
@@ -127,7 +127,6 @@ namespace UnityEngine
 		}
 	}
 	
-	// The host advances the clock; nothing here scales time.
 	public static class Time
 	{
 		public static float deltaTime;
