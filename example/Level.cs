@@ -70,7 +70,7 @@ public class Level
 		}
 	}
 	
-	public void Run (float seconds)
+	private void Run (float seconds)
 	{
 		for (int frame = 0; frame < Math.Round(seconds / step); frame++) {
 			Time.realtimeSinceStartup = ++frames * step;
