@@ -25,6 +25,8 @@ public class AdsController : MonoBehaviour
 	
 	private bool isShowPause; //判断是否弹出了暂停菜单
 	
+	private bool isGameOver; //结束菜单只弹出一次
+	
 	private GameObject motorcycle; //摩托车对象
 	
 	//游戏界面出现的挑选数字文本样式
@@ -112,7 +114,8 @@ public class AdsController : MonoBehaviour
 		}
 		
 		// Reaching the finish first wins: a level already ended never shows the lose menu.
-		if (timeLeft <= 0 && !end.isEnd) {
+		if (timeLeft <= 0 && !end.isEnd && !isGameOver) {
+			isGameOver = true;
 			
 			adMobUIManager.OnGameOver();
 			
@@ -128,7 +131,8 @@ public class AdsController : MonoBehaviour
 			}
 		}
 		
-		if (end.isEnd) {
+		if (end.isEnd && !isGameOver) {
+			isGameOver = true;
 			
 			adMobUIManager.OnGameOver();
 			

@@ -36,6 +36,8 @@ public class AdMobUIManager : MonoBehaviour
 {
 	public bool bannerShown;
 	
+	public int gameOvers;
+	
 	public void Init ()
 	{
 	}
@@ -52,5 +54,6 @@ public class AdMobUIManager : MonoBehaviour
 	
 	public void OnGameOver ()
 	{
+		gameOvers ++;
 	}
 }

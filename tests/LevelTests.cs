@@ -22,6 +22,7 @@ public class LevelTests
 	{
 		Assert.Equal("forward", menu.played);
 		Assert.True(level.adMob.bannerShown);
+		Assert.Equal(1, level.adMob.gameOvers);
 		Assert.False(level.ads.moveJoystick.enable);
 		Assert.False(level.motorcycle.activeSelf || level.motorcycle.GetComponent<MotorGUI>().enabled);
 	}
@@ -100,6 +101,7 @@ public class LevelTests
 		Assert.True(Playing("EndSound"));
 		level.Play("run:0.98");
 		Assert.Equal("reverse", level.ads.winMenuTween.played);
+		Assert.Single(MonoBehaviour.coroutines);
 		level.Play("run:61");
 		AssertOver(level, level.ads.winMenuTween);
 		Assert.Equal("reverse", level.ads.lostMenuTween.played);
