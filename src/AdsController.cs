@@ -57,7 +57,7 @@ public class AdsController : MonoBehaviour
 		//摩托车
 		motorcycle = GameObject.Find("Motorcycle");
 		if (motorcycle != null) {
-			motorGUI = motorcycle.GetComponent<MotorGUI>() as MotorGUI;
+			motorGUI = motorcycle.GetComponent<MotorGUI>();
 			motorGUI.enabled = true;
 		}
 		

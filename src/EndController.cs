@@ -9,7 +9,7 @@ public class EndController : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		adsController = GameObject.Find("ADS").GetComponent<AdsController>() as AdsController;
+		adsController = GameObject.Find("ADS").GetComponent<AdsController>();
 		
 		isEnd = false;
 		
